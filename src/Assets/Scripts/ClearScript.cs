@@ -10,7 +10,7 @@ public class ClearScript:SceneryBase , ISceneryBase {
 		Debug.Log("ClearScript Initialize");
 		ClickEvent.SetOnClickEvent( Find("clear_top") , () => {
 			Globals.flags["R8_endingStory"] = false;
-			Control.changeSencery("Title");
+			Control.changeScenery("Title");
 		});
 		ClickEvent.SetOnClickEvent( Find("clear_review") , () => {
 			Application.OpenURL("market://details?id=" + com.dornetro.unityLibraries.LS.Globals.androidPackage);
@@ -25,7 +25,7 @@ public class ClearScript:SceneryBase , ISceneryBase {
 
 	public void OnChangeScenery(){
 		Control.SetBackKeyEvent(() => {
-			Control.changeSencery("Title");
+			Control.changeScenery("Title");
 		});
 		AdManager adManager = AdManager.GetInstance();
 		adManager.ShowSelect("DornetroAd");

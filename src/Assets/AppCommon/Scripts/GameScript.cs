@@ -319,7 +319,7 @@ public class GameScript : SceneryBase, ISceneryBase
 			Control.changeScenery( eventLineArray[1] );
 			break;
 		case "gameclear":
-			Control.changeSencery("Clear");
+			Control.changeScenery("Clear");
 			break;
 		case "textonly":
 			ScriptEvent.textonly( eventLineArray );

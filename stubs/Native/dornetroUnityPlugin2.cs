@@ -1,0 +1,36 @@
+// Stand-in for the maker's native plugin (device, analytics, installed apps). It fits no stage, sends nothing,
+// and no other app is installed.
+using UnityEngine;
+
+namespace com.dornetro.unityLibraries.LS.dornetroNative
+{
+}
+
+namespace com.dornetro.unityLibraries.LS
+{
+	public static class dornetroUnityPlugin2
+	{
+		public static float BASE_WIDTH, BASE_HEIGHT;
+
+		public static void Initialize ()
+		{
+		}
+
+		public static void setStageSizeFitBaseSize (GameObject camera)
+		{
+		}
+
+		public static void startGoogleAnalyticsCombo (string trackingId, string secondTrackingId)
+		{
+		}
+
+		public static void sendGoogleAnalyticsEvent (string category, string action, string label)
+		{
+		}
+
+		public static string[] GetInstalledPackages ()
+		{
+			return new string[0];
+		}
+	}
+}

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using com.dornetro.unityLibraries.LS;
 using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
@@ -8,11 +9,22 @@ using Xunit;
 // Starts the game as the example program does, for each test.
 public abstract class GameTest
 {
-	protected readonly Host host = new Host ();
+	protected readonly Host host;
+
+	protected GameTest ()
+	{
+		// a new start of the program has fresh static fields; these are the ones that the rooms do not set again
+		Room2.count_click = 0;
+		Room6.count_click = 0;
+		Room3.squareButton = new bool[5];
+		Room3.circleButton = new bool[5];
+		host = new Host ();
+	}
 
 	protected void Tap (params string[] names)
 	{
 		foreach (string name in names) {
+			Assert.True (Host.OnScreenObjects ().Exists (shown => shown.name == name), name + " is not on the screen");
 			host.Tap (name);
 		}
 	}
@@ -23,6 +35,30 @@ public abstract class GameTest
 		while (Sprite ("EventModeTapArea") != null) {
 			host.Tap ("EventModeTapArea");
 		}
+	}
+
+	// selects the item in its bag slot, unless it is selected, then taps the object with it
+	protected void Use (int item, string target)
+	{
+		for (int slot = 1; slot <= 5 && Globals.selectedItem != item; slot++) {
+			if (Globals.itemBag [slot] == item) {
+				Tap ("ItemArea" + slot);
+			}
+		}
+		Assert.Equal (item, Globals.selectedItem);
+		Tap (target);
+	}
+
+	// back from a detail view, then to the right until that room shows
+	protected void GoTo (int room)
+	{
+		if (Sprite ("BackToRoomArrow") != null) {
+			Tap ("BackToRoomArrow");
+		}
+		for (int step = 0; step < 4 && Globals.nowRoom != room; step++) {
+			Tap ("RoomChangeArrowRight");
+		}
+		Assert.Equal (room, Globals.nowRoom);
 	}
 
 	// skips the opening phone message of room 1 and lifts the black screen

@@ -244,7 +244,7 @@ public class Room4 : MonoBehaviour
             dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director", "clear", "5");
             ChangeImagesByFlag();
             GameScript.StartEventMode(new string[] { "se object",
-                "textBig 附近有声音。@  ",
+                "textonly 附近有声音。@  ",
                 "se vibe", "text 『～♪』@ smartphone ",
                 "voice 8", "textBig 「喂喂？我打了几次都没打通好担心你知道吗！？」@ chiaki_hannnaki     ",
                 "voice 9", "textBig 「…啊…信号不是很好听不清啊…」@ chiaki_komari      ",

@@ -389,7 +389,7 @@ public class Room2 : MonoBehaviour {
 	public static void OnClickDetail1_LeverOpenButton() {
 		Globals.flags["R2_LeverOpenButton"] = true;
 		ChangeImagesByFlag();
-		GameScript.StartEventMode(new string[]{ "se button_push","textonly某处有响动。@    " });
+		GameScript.StartEventMode(new string[]{ "se button_push","textonly 某处有响动。@    " });
 	}
 
 	public static void OnClick_Clock() {

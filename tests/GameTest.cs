@@ -9,15 +9,26 @@ using Xunit;
 // Starts the game as the example program does, for each test.
 public abstract class GameTest
 {
-	protected readonly Host host;
+	static readonly string savedData = Path.Combine (Path.GetTempPath (), "EscapeFromCrazyLove.Tests.PlayerPrefs.txt");
 
+	protected Host host;
+
+	// starts with no saved data
 	protected GameTest ()
+	{
+		File.Delete (savedData);
+		Restart ();
+	}
+
+	// starts the program again, as after it quit
+	protected void Restart ()
 	{
 		// a new start of the program has fresh static fields; these are the ones that the rooms do not set again
 		Room2.count_click = 0;
 		Room6.count_click = 0;
 		Room3.squareButton = new bool[5];
 		Room3.circleButton = new bool[5];
+		PlayerPrefs.filePath = savedData;
 		host = new Host ();
 	}
 
@@ -66,6 +77,21 @@ public abstract class GameTest
 	{
 		TapThroughEvent ();
 		Tap ("black_out");
+	}
+
+	// from a new game: the card opens the mini door in room 3, and the stick behind it is taken
+	protected void PlayUntilTheStick ()
+	{
+		Tap ("title_button_start");
+		SkipOpening ();
+		Tap ("room1_card");
+		TapThroughEvent ();
+		GoTo (3);
+		Tap ("room3_mini_door");
+		Use (1, "room3detail1_mini_door");
+		TapThroughEvent ();
+		Tap ("room3detail1_mini_door_card", "room3detail7_stick");
+		TapThroughEvent ();
 	}
 
 	protected static string Sprite (string name)

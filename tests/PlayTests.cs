@@ -7,16 +7,7 @@ public class PlayTests : GameTest
 	// from a new game to the open view of the lever in room 2
 	void PlayUntilTheLever ()
 	{
-		Tap ("title_button_start");
-		SkipOpening ();
-		Tap ("room1_card");
-		TapThroughEvent ();
-		GoTo (3);
-		Tap ("room3_mini_door");
-		Use (1, "room3detail1_mini_door");
-		TapThroughEvent ();
-		Tap ("room3detail1_mini_door_card", "room3detail7_stick");
-		TapThroughEvent ();
+		PlayUntilTheStick ();
 		GoTo (2);
 		Tap ("room2_red_ball");
 		Use (2, "room2detail5_red_ball");
@@ -210,6 +201,9 @@ public class PlayTests : GameTest
 		Assert.True (Control.subLayouts ["Room5"].activeSelf);
 		Assert.False (Control.subLayouts ["Room3"].activeSelf);
 		Assert.Equal (new[] { 0, 5, 0, 0, 0 }, new[] { Globals.itemBag [1], Globals.itemBag [2], Globals.itemBag [3], Globals.itemBag [4], Globals.itemBag [5] });
+		host.Run ("back");
+		Tap ("title_button_continue");
+		Assert.Equal (5, Globals.nowRoom);
 	}
 
 	[Fact]
@@ -229,6 +223,9 @@ public class PlayTests : GameTest
 		Assert.True (Control.subLayouts ["Room7"].activeSelf);
 		Assert.Null (Sprite ("RoomChangeArrowLeft"));
 		Assert.Null (Sprite ("RoomChangeArrowRight"));
+		host.Run ("back");
+		Tap ("title_button_continue");
+		Assert.Equal (7, Globals.nowRoom);
 	}
 
 	[Fact]

@@ -61,6 +61,33 @@ public class StartTests : GameTest
 	}
 
 	[Fact]
+	public void ContinueAfterARestartShowsTheGameAsLeftUntilStartClearsIt ()
+	{
+		PlayUntilTheStick ();
+		host.Run ("back");
+		host.Run ("back");
+		Assert.True (Application.quitRequested);
+
+		Restart ();
+		Tap ("title_button_continue");
+		Assert.Equal (1, Globals.nowRoom);
+		Assert.Null (Sprite ("black_out"));
+		Assert.Equal ("item_2", Sprite ("ItemImage1"));
+		GoTo (3);
+		Assert.Null (Sprite ("room3_mini_door"));
+		Assert.NotNull (Sprite ("room3_mini_door_card"));
+
+		host.Run ("back");
+		Tap ("title_button_start", "dialog_ok");
+		Assert.Null (Sprite ("ItemImage1"));
+		Restart ();
+		Tap ("title_button_continue");
+		Assert.Null (Sprite ("ItemImage1"));
+		GoTo (3);
+		Assert.NotNull (Sprite ("room3_mini_door"));
+	}
+
+	[Fact]
 	public void SoundSwitchTurnsSoundOffAndOn ()
 	{
 		Tap ("SoundSwitch");

@@ -1,7 +1,10 @@
+using System;
 using System.Collections.Generic;
+using UnityEngine;
 
 namespace com.dornetro.unityLibraries.LS
 {
+	// The game's saved data: its flags and the item bag are kept in PlayerPrefs as they change.
 	public static class Globals
 	{
 		// the game's flags by name; a flag never set reads false
@@ -9,12 +12,33 @@ namespace com.dornetro.unityLibraries.LS
 		{
 			readonly Dictionary<string, bool> values = new Dictionary<string, bool> ();
 
+			public Flags (string savedFlags)
+			{
+				foreach (string name in savedFlags.Split (new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)) {
+					values [name] = true;
+				}
+			}
+
 			public bool this [string name] {
 				get {
 					bool value;
 					return values.TryGetValue (name, out value) && value;
 				}
-				set { values [name] = value; }
+				set {
+					values [name] = value;
+					Save ();
+				}
+			}
+
+			public override string ToString ()
+			{
+				List<string> names = new List<string> ();
+				foreach (KeyValuePair<string, bool> flag in values) {
+					if (flag.Value) {
+						names.Add (flag.Key);
+					}
+				}
+				return string.Join (",", names);
 			}
 		}
 
@@ -23,9 +47,25 @@ namespace com.dornetro.unityLibraries.LS
 		{
 			readonly int[] slots = new int[6];
 
+			public ItemBag (string savedSlots)
+			{
+				string[] items = savedSlots.Split (new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+				for (int i = 0; i < items.Length; i++) {
+					slots [i] = int.Parse (items [i]);
+				}
+			}
+
 			public int this [int slot] {
 				get { return slots [slot]; }
-				set { slots [slot] = value; }
+				set {
+					slots [slot] = value;
+					Save ();
+				}
+			}
+
+			public override string ToString ()
+			{
+				return string.Join (",", slots);
 			}
 		}
 
@@ -39,17 +79,27 @@ namespace com.dornetro.unityLibraries.LS
 		public static string androidPackage;
 		public static string appAppleId;
 
+		// reads the saved data back
 		public static void init ()
 		{
-			ResetAllData ();
+			flags = new Flags (PlayerPrefs.GetString ("flags"));
+			itemBag = new ItemBag (PlayerPrefs.GetString ("itemBag"));
+			selectedItem = 0;
 		}
 
 		public static void ResetAllData ()
 		{
-			flags = new Flags ();
-			itemBag = new ItemBag ();
-			selectedItem = 0;
-			nowStage = 1;
+			PlayerPrefs.DeleteKey ("flags");
+			PlayerPrefs.DeleteKey ("itemBag");
+			PlayerPrefs.Save ();
+			init ();
+		}
+
+		static void Save ()
+		{
+			PlayerPrefs.SetString ("flags", flags.ToString ());
+			PlayerPrefs.SetString ("itemBag", itemBag.ToString ());
+			PlayerPrefs.Save ();
 		}
 
 		public static void SetDornetroAppIDs (string androidAppId, string iosAppId)

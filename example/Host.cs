@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -34,13 +35,14 @@ public class Host
 	public bool Run (string command)
 	{
 		string[] words = command.Trim ().Split (new[] { ' ' }, 2);
+		float seconds;
 		if (words [0] == "tap" && words.Length == 2) {
 			Tap (words [1].Trim ());
 		} else if (words [0] == "back") {
 			Input.keysDown.Add (KeyCode.Escape);
 			Frame ();
-		} else if (words [0] == "wait" && words.Length == 2) {
-			for (float waited = 0; waited < float.Parse (words [1]); waited += FrameTime) {
+		} else if (words [0] == "wait" && words.Length == 2 && float.TryParse (words [1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) {
+			for (float waited = 0; waited < seconds; waited += FrameTime) {
 				Frame ();
 			}
 		} else {

@@ -54,12 +54,7 @@ public class Host
 	// sends OnClick to the object of that name on the screen, as NGUI does when it is tapped
 	public void Tap (string name)
 	{
-		GameObject target = null;
-		foreach (GameObject onScreen in OnScreenObjects ()) {
-			if (onScreen.name == name) {
-				target = onScreen;
-			}
-		}
+		GameObject target = OnScreen (name);
 		if (target == null) {
 			Console.WriteLine ("There is no " + name + " on the screen.");
 			return;
@@ -80,6 +75,12 @@ public class Host
 			AddOnScreen (root.transform, shown);
 		}
 		return shown;
+	}
+
+	// the object of that name drawn last, on top of the others, or null where none shows
+	public static GameObject OnScreen (string name)
+	{
+		return OnScreenObjects ().FindLast (shown => shown.name == name);
 	}
 
 	static void AddOnScreen (Transform transform, List<GameObject> shown)

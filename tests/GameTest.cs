@@ -35,7 +35,7 @@ public abstract class GameTest
 	protected void Tap (params string[] names)
 	{
 		foreach (string name in names) {
-			Assert.True (Host.OnScreenObjects ().Exists (shown => shown.name == name), name + " is not on the screen");
+			Assert.True (Host.OnScreen (name) != null, name + " is not on the screen");
 			host.Tap (name);
 		}
 	}
@@ -96,7 +96,7 @@ public abstract class GameTest
 
 	protected static string Sprite (string name)
 	{
-		GameObject shown = Host.OnScreenObjects ().FindLast (onScreen => onScreen.name == name);
+		GameObject shown = Host.OnScreen (name);
 		return shown == null ? null : shown.GetComponent<UISprite> ().spriteName;
 	}
 

@@ -10,35 +10,28 @@ namespace com.dornetro.unityLibraries.LS
 		// the game's flags by name; a flag never set reads false
 		public class Flags
 		{
-			readonly Dictionary<string, bool> values = new Dictionary<string, bool> ();
+			readonly HashSet<string> raised;
 
 			public Flags (string savedFlags)
 			{
-				foreach (string name in savedFlags.Split (new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)) {
-					values [name] = true;
-				}
+				raised = new HashSet<string> (savedFlags.Split (new[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
 			}
 
 			public bool this [string name] {
-				get {
-					bool value;
-					return values.TryGetValue (name, out value) && value;
-				}
+				get { return raised.Contains (name); }
 				set {
-					values [name] = value;
+					if (value) {
+						raised.Add (name);
+					} else {
+						raised.Remove (name);
+					}
 					Save ();
 				}
 			}
 
 			public override string ToString ()
 			{
-				List<string> names = new List<string> ();
-				foreach (KeyValuePair<string, bool> flag in values) {
-					if (flag.Value) {
-						names.Add (flag.Key);
-					}
-				}
-				return string.Join (",", names);
+				return string.Join (",", raised);
 			}
 		}
 

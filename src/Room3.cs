@@ -800,7 +800,7 @@ public class Room3 : MonoBehaviour
 	
 	public static void ClearJudge_DoorPanel ()
 	{
-		if (count_lamp[1] == 0 && count_lamp[2] == 1 && count_lamp[3] == 3) {
+		if (!Globals.flags ["R3_DoorPanelQuestClear"] && count_lamp[1] == 0 && count_lamp[2] == 1 && count_lamp[3] == 3) {
 			Globals.flags ["R3_DoorPanelQuestClear"] = true;
 			Globals.flags ["hint12"] = true;
 			dornetroUnityPlugin2.sendGoogleAnalyticsEvent ("director", "clear", "11");

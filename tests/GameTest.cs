@@ -28,6 +28,7 @@ public abstract class GameTest
 		Room6.count_click = 0;
 		Room3.squareButton = new bool[5];
 		Room3.circleButton = new bool[5];
+		dornetroUnityPlugin2.installedPackages = new string[0];
 		PlayerPrefs.filePath = savedData;
 		host = new Host ();
 	}

@@ -85,8 +85,15 @@ public class GameTests : GameTest
 		Assert.True (Shown ("Hint"));
 		Assert.Equal ("hint_1", Sprite ("hint_text"));
 
+		// the more hint is locked until the companion app is installed
+		Tap ("hint_more_hint");
+		Assert.NotNull (Sprite ("more_hint_lock_button_app"));
+		Assert.Null (Sprite ("more_hint_text"));
+		Tap ("hint_back_hint");
+		dornetroUnityPlugin2.installedPackages = new string[] { "com.MIVATRA.wadBillsWar" };
 		Tap ("hint_more_hint");
 		Assert.Equal ("more_hint_1", Sprite ("more_hint_text"));
+		Assert.Null (Sprite ("more_hint_lock_button_app"));
 		Assert.Null (Sprite ("hint_text"));
 		Tap ("hint_back_hint");
 		Assert.Equal ("hint_1", Sprite ("hint_text"));

@@ -111,9 +111,8 @@ public class StartTests : GameTest
 
 		Tap ("title_button_start", "game_helpIcon");
 		Assert.Equal ("OpenURL http://games.example/category.html?category=escape", Printed (() => Tap ("hint_other_game")).Trim ());
-		// the lock view of the more hint never shows (Hint.IsAbleToViewMoreHint is always true): its button is sent the tap
-		GameObject lockButton = Control.subLayouts ["Hint"].transform.Find ("MoreHintLock/more_hint_lock_button_app").gameObject;
-		Assert.StartsWith ("OpenURL https://play.google.com/store/apps/details?id=com.MIVATRA.wadBillsWar&", Printed (() => lockButton.SendMessage ("OnClick")));
+		Tap ("hint_more_hint");
+		Assert.StartsWith ("OpenURL https://play.google.com/store/apps/details?id=com.MIVATRA.wadBillsWar&", Printed (() => Tap ("more_hint_lock_button_app")));
 
 		GameScript.StartEventMode ("gameclear");
 		Assert.Equal ("OpenURL market://details?id=com.MIVATRA.escapeFromCrazyLove", Printed (() => Tap ("clear_review")).Trim ());
@@ -142,7 +141,7 @@ public class StartTests : GameTest
 	{
 		Tap ("title_button_start", "EventModeTapArea");
 		bool blinked = false, reopened = false, lipClosed = false;
-		for (int frame = 0; frame < 150 && !reopened; frame++) {
+		for (int frame = 0; frame < 150 && !(reopened && lipClosed); frame++) {
 			host.Frame ();
 			if (Sprite ("eye") == "manami_hohoemi_eye_close") {
 				blinked = true;

@@ -420,7 +420,7 @@ public class Room1 : MonoBehaviour {
 	}
 	
 	public static void ClearJudge_R2_Panel(){
-		if((panel[1] == 9 && panel[2] == 3 && panel[3] == 6 && panel[4] == 9)){
+		if(!Globals.flags["R1_PanelQuestClear"] && (panel[1] == 9 && panel[2] == 3 && panel[3] == 6 && panel[4] == 9)){
 			Globals.flags["R1_PanelQuestClear"] = true;
 			Globals.flags["hint9"] = true;
 			dornetroUnityPlugin2.sendGoogleAnalyticsEvent ("director", "clear", "8");

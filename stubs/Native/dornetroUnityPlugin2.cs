@@ -1,5 +1,5 @@
 // Stand-in for the maker's native plugin (device, analytics, installed apps). It fits no stage, sends nothing,
-// and no other app is installed.
+// and no other app is installed unless a test's own call sets installedPackages.
 using UnityEngine;
 
 namespace com.dornetro.unityLibraries.LS.dornetroNative
@@ -11,6 +11,7 @@ namespace com.dornetro.unityLibraries.LS
 	public static class dornetroUnityPlugin2
 	{
 		public static float BASE_WIDTH, BASE_HEIGHT;
+		public static string[] installedPackages = new string[0];
 
 		public static void Initialize ()
 		{
@@ -30,7 +31,7 @@ namespace com.dornetro.unityLibraries.LS
 
 		public static string[] GetInstalledPackages ()
 		{
-			return new string[0];
+			return installedPackages;
 		}
 	}
 }

@@ -85,7 +85,7 @@ public class Hint
 				return true;
 			}
 		}
-		return true;
+		return false;
 	}
 
 }

@@ -560,7 +560,7 @@ public class Room2 : MonoBehaviour {
 	}
 
 	public static void ClearJudge_R2_Panel(){
-		if(panel[1] == 8 && panel[2] == 7 && panel[3] == 9 && panel[4] == 1){
+		if(!Globals.flags["R2_PanelQuestClear"] && panel[1] == 8 && panel[2] == 7 && panel[3] == 9 && panel[4] == 1){
 			Globals.flags["R2_PanelQuestClear"] = true;
 			Globals.flags["hint8"]  = true;
 			dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director", "clear", "7");

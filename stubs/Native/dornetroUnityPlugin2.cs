@@ -2,10 +2,6 @@
 // and no other app is installed unless a test's own call sets installedPackages.
 using UnityEngine;
 
-namespace com.dornetro.unityLibraries.LS.dornetroNative
-{
-}
-
 namespace com.dornetro.unityLibraries.LS
 {
 	public static class dornetroUnityPlugin2

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using com.dornetro.unityLibraries.LS;
-using com.dornetro.unityLibraries.LS.dornetroNative;
 
 
 public class Room2 : MonoBehaviour {

@@ -69,7 +69,7 @@ public class MainScript : MonoBehaviour
 		Control.subLayouts ["ItemGet"] = GameObject.Find ("Layout_ItemGet");
 		Control.subLayouts ["Title_Dialog"] = GameObject.Find ("Layout_TitleDialog");
 
-		Control.gameFirstSencery = "Title";
+		Control.gameFirstScenery = "Title";
 
 		com.dornetro.unityLibraries.LS.AdManager adManager = com.dornetro.unityLibraries.LS.AdManager.GetInstance ();
 		adManager.Init (0);

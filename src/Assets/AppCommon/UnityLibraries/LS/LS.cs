@@ -23,7 +23,7 @@ namespace com.dornetro.unityLibraries.LS
 			foreach (ISceneryBase script in Control.scripts.Values) {
 				script.Initialize ();
 			}
-			Control.changeScenery (Control.gameFirstSencery);
+			Control.changeScenery (Control.gameFirstScenery);
 		}
 
 		// called every frame: the back key, then the shown scenery's script

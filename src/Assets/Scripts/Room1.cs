@@ -40,7 +40,7 @@ public class Room1 : MonoBehaviour {
 		ClickEvent.SetOnClickEvent(
 				GO["room1_card"],
 				() => {
-			CnClick_Card();
+			OnClick_Card();
 		},
 				UIButtonMessage.Trigger.OnClick
 			);
@@ -296,7 +296,7 @@ public class Room1 : MonoBehaviour {
 		ChangeImagesByFlag();
 	}
 	
-	public static void CnClick_Card(){
+	public static void OnClick_Card(){
 		GameScript.GetItem(1);
 		Globals.flags["item1Get"] = true;
 		ChangeImagesByFlag();
@@ -409,7 +409,7 @@ public class Room1 : MonoBehaviour {
 		}
 		
 		SetPanelImage();
-		ClearJudge_R2_Panel();
+		ClearJudge_R1_Panel();
 	}
 	
 	public static void SetPanelImage(){
@@ -419,7 +419,7 @@ public class Room1 : MonoBehaviour {
 		ImageUtils.ChangeSprite(GO_detail3["panel_number4"],"room1detail3_panel_number_"+panel[4]);
 	}
 	
-	public static void ClearJudge_R2_Panel(){
+	public static void ClearJudge_R1_Panel(){
 		if(!Globals.flags["R1_PanelQuestClear"] && (panel[1] == 9 && panel[2] == 3 && panel[3] == 6 && panel[4] == 9)){
 			Globals.flags["R1_PanelQuestClear"] = true;
 			Globals.flags["hint9"] = true;

@@ -53,8 +53,8 @@ public class Room2 : MonoBehaviour {
 		ClickEvent.SetOnClickEvent(GO["room2_lever_red_ball"],delegate {OnClick_LeverRedBall();});
 		ClickEvent.SetOnClickEvent(GO["room2_lever_open"],delegate{OnClick_LeverOpen();});
 		//スイッチ
-		for (int i_copy = 1; i_copy <= 4; i_copy++){
-			int leverIndex = i_copy;
+		for (int i = 1; i <= 4; i++){
+			int leverIndex = i;
 			ClickEvent.SetOnClickEvent(GO_detail1["lever_button_" + leverIndex],delegate {
 				if (!Globals.flags["R2_leverQuestionClear"]) {ClickLever(leverIndex);}
 			});	
@@ -68,8 +68,8 @@ public class Room2 : MonoBehaviour {
 
 		ClickEvent.ModificationColliderSize (GO["room2_panel_close"], 1, 2);
 		ClickEvent.SetOnClickEvent(GO["room2_panel_close"],delegate{	OnClick_R2_Panel();});
-		for (int j_copy = 1; j_copy <= 4; j_copy++){
-			int panelIndex = j_copy;
+		for (int i = 1; i <= 4; i++){
+			int panelIndex = i;
 			ClickEvent.SetOnClickEvent(GO_detail2["panel" + panelIndex],delegate{
 				ClickPanel(panelIndex);
 			});
@@ -93,8 +93,8 @@ public class Room2 : MonoBehaviour {
 			if (!Globals.flags["R2_KeypadQuestClear"]) {ClearJudge_Keypad();}
 		});
 		ClickEvent.SetOnClickEvent(GO_detail4["panel_back"],delegate{SetImage_Keypad();});
-		for (int i_copy = 0; i_copy <= 9; i_copy++){
-			int keyIndex = i_copy;
+		for (int i = 0; i <= 9; i++){
+			int keyIndex = i;
 			ClickEvent.SetOnClickEvent(GO_detail4["panel_" + keyIndex],delegate{
 				ClickKeypad(keyIndex);
 			});
@@ -454,19 +454,19 @@ public class Room2 : MonoBehaviour {
 
 	public static void SetImage_Lever() {
 
-		for (int j_copy = 1; j_copy <= 4; j_copy++){
+		for (int i = 1; i <= 4; i++){
 			count_lever = 0;
-			order[j_copy] = 0;
-			ImageUtils.ChangeSprite(GO_detail1["room2detail1_lever_right_" + j_copy + "_off"],"room2detail1_lever_right_" + j_copy + "_off");
+			order[i] = 0;
+			ImageUtils.ChangeSprite(GO_detail1["room2detail1_lever_right_" + i + "_off"],"room2detail1_lever_right_" + i + "_off");
 		}
 	}
-	public static void ClickLever(int levertNumber) {
+	public static void ClickLever(int leverNumber) {
 
-		for (int j_copy = 1; j_copy <= 4; j_copy++){
-			if (levertNumber == j_copy){
+		for (int i = 1; i <= 4; i++){
+			if (leverNumber == i){
 				if (count_lever < 4) {
 					count_lever += 1;
-					order[count_lever] = levertNumber;
+					order[count_lever] = leverNumber;
 				} else {
 					return;
 				}
@@ -583,20 +583,20 @@ public class Room2 : MonoBehaviour {
 
 	public static void SetImage_Keypad() {
 
-		for (int j_copy = 1; j_copy <= 4; j_copy++){
+		for (int i = 1; i <= 4; i++){
 			count_click = 0;
-			answer[j_copy] = -1;
-			ImageUtils.ChangeSprite(GO_detail4["answer_" + j_copy],"number_hatena");
+			answer[i] = -1;
+			ImageUtils.ChangeSprite(GO_detail4["answer_" + i],"number_hatena");
 		}
 
 	}
 	public static void ClickKeypad(int keypadNumber) {
 		count_click++;
 
-		for (int j_copy = 1; j_copy <= 4; j_copy++){
-			if (count_click == j_copy){
+		for (int i = 1; i <= 4; i++){
+			if (count_click == i){
 				answer[count_click] = keypadNumber;
-				ImageUtils.ChangeSprite(GO_detail4["answer_" + j_copy],"number_" + keypadNumber);
+				ImageUtils.ChangeSprite(GO_detail4["answer_" + i],"number_" + keypadNumber);
 			}
 		}
 	}

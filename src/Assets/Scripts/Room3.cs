@@ -158,8 +158,8 @@ public class Room3 : MonoBehaviour
 
 		//================ 扉の中のふたパネル
 
-		for (int b = 1; b <= 3; b++) {
-			int i_copy = b;
+		for (int i = 1; i <= 3; i++) {
+			int i_copy = i;
 			ClickEvent.SetOnClickEvent (GO_detail5 ["room3detail5_door_button_" + i_copy],
 			delegate() {
 				ClickButton_DoorPanel (i_copy);
@@ -182,19 +182,19 @@ public class Room3 : MonoBehaviour
 			ClickEvent.SetOnClickEvent (GO_detail4 ["plate_square_button" + i_copy],
 				delegate() {
 				if (!Globals.flags ["R3_PlateQuestClear"]) {
-					PlateQUestClickSquareButton (i_copy);
+					PlateQuestClickSquareButton (i_copy);
 				}
 			}, UIButtonMessage.Trigger.OnClick);
 		}
 
 		//================ お皿クエストの丸いボタンをタップしたとき
 		for (int i = 1; i <= 4; i++) {
-			int j_copy = i;
-			ClickEvent.ModificationColliderSize (GO_detail4 ["plate_circle_button" + j_copy], 2f, 2f);
-			ClickEvent.SetOnClickEvent (GO_detail4 ["plate_circle_button" + j_copy],
+			int i_copy = i;
+			ClickEvent.ModificationColliderSize (GO_detail4 ["plate_circle_button" + i_copy], 2f, 2f);
+			ClickEvent.SetOnClickEvent (GO_detail4 ["plate_circle_button" + i_copy],
 				delegate() {
 				if (!Globals.flags ["R3_PlateQuestClear"]) {
-					PlateQUestClickCircleButton (j_copy);
+					PlateQuestClickCircleButton (i_copy);
 				}
 			}, UIButtonMessage.Trigger.OnClick);
 		}
@@ -734,7 +734,7 @@ public class Room3 : MonoBehaviour
 		}
 	}
 
-	public static void PlateQUestClickSquareButton (int squareNumber)
+	public static void PlateQuestClickSquareButton (int squareNumber)
 	{
 		if (!squareButton [squareNumber]) {
 			ImageUtils.ChangeSprite (GO_detail4 ["plate_square_button" + squareNumber], "room3detail4_plate_button_black");
@@ -746,7 +746,7 @@ public class Room3 : MonoBehaviour
 		ClearJudge_PlateQuest ();
 	}
 
-	public static void PlateQUestClickCircleButton (int circleNumber)
+	public static void PlateQuestClickCircleButton (int circleNumber)
 	{		
 		if (!circleButton [circleNumber]) {
 			ImageUtils.ChangeSprite (GO_detail4 ["plate_circle_button" + circleNumber], "room3detail4_plate_button_black");

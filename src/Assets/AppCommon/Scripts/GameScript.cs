@@ -284,8 +284,8 @@ public class GameScript : SceneryBase, ISceneryBase
 		Sound.StopSE(4);
 	}
 
-	public static void ProcessEvent(string eventLine){
-		string[] eventLineArray = eventLine.Split(' ');
+	public static void ProcessEvent(string eventScript){
+		string[] eventLineArray = eventScript.Split(' ');
 		eventLineArray[0] = eventLineArray[0].ToLower();
 		switch(eventLineArray[0]){
 		case "text":

@@ -79,7 +79,7 @@ public class Room5 : MonoBehaviour
 		Control.subLayouts["ItemGet"].SetActive(false);
 
 		//天井の電球　電球１＝青ボタン　電球２＝赤ボタン　電球３＝黄ボタン　電球４＝脚立　電球５＝天井にイクわクイズ◆R6_KeypadQuestClear　電球６＝クリア
-		if( !( bool )Globals.flags["R6_ButtonGreen"] )
+		if( !Globals.flags["R6_ButtonGreen"] )
 		{
 			GameScript.ObjectMoveIn(GO["room5_ceiling_light1"]);
 			GameScript.ObjectMoveOut(GO["room5_ceiling_light2"]);
@@ -88,7 +88,7 @@ public class Room5 : MonoBehaviour
 			GameScript.ObjectMoveOut(GO["room5_ceiling_light5"]);
 			GameScript.ObjectMoveOut(GO["room5_ceiling_light6"]);
 		}
-		else if( !( bool )Globals.flags["item12Use"] )
+		else if( !Globals.flags["item12Use"] )
 		{
 			GameScript.ObjectMoveOut(GO["room5_ceiling_light1"]);
 			GameScript.ObjectMoveIn(GO["room5_ceiling_light2"]);
@@ -97,7 +97,7 @@ public class Room5 : MonoBehaviour
 			GameScript.ObjectMoveOut(GO["room5_ceiling_light5"]);
 			GameScript.ObjectMoveOut(GO["room5_ceiling_light6"]);
 		}
-		else if( !( bool )Globals.flags["item5Use"] )
+		else if( !Globals.flags["item5Use"] )
 		{
 			GameScript.ObjectMoveOut(GO["room5_ceiling_light1"]);
 			GameScript.ObjectMoveOut(GO["room5_ceiling_light2"]);
@@ -106,7 +106,7 @@ public class Room5 : MonoBehaviour
 			GameScript.ObjectMoveOut(GO["room5_ceiling_light5"]);
 			GameScript.ObjectMoveOut(GO["room5_ceiling_light6"]);
 		}
-		else if( !( bool )Globals.flags["R6_ButtonBlue"] )
+		else if( !Globals.flags["R6_ButtonBlue"] )
 		{
 			GameScript.ObjectMoveOut(GO["room5_ceiling_light1"]);
 			GameScript.ObjectMoveOut(GO["room5_ceiling_light2"]);
@@ -115,7 +115,7 @@ public class Room5 : MonoBehaviour
 			GameScript.ObjectMoveOut(GO["room5_ceiling_light5"]);
 			GameScript.ObjectMoveOut(GO["room5_ceiling_light6"]);
 		}
-		else if( !( bool )Globals.flags["R6_KeypadQuestClear"] )
+		else if( !Globals.flags["R6_KeypadQuestClear"] )
 		{
 			GameScript.ObjectMoveOut(GO["room5_ceiling_light1"]);
 			GameScript.ObjectMoveOut(GO["room5_ceiling_light2"]);
@@ -135,11 +135,11 @@ public class Room5 : MonoBehaviour
 		}
 
 		//鍵　鍵＝アイテムを使う◆item12Use　鍵＝鍵がない（取得済み?出っぱなし!）
-		if( !( bool )Globals.flags["item12Use"] )
+		if( !Globals.flags["item12Use"] )
 		{
 			GameScript.ObjectMoveOut(GO["room5_key"]);
 		}
-		else if( !( bool )Globals.flags["item13Get"] )
+		else if( !Globals.flags["item13Get"] )
 		{
 			GameScript.ObjectMoveIn(GO["room5_key"]);
 		}
@@ -149,11 +149,11 @@ public class Room5 : MonoBehaviour
 		}
 
 		//細い針金　針金＝アイテムを使う◆item5Use　針金＝アイテムがない（取得済み?出っぱなし!）
-		if( !( bool )Globals.flags["item5Use"] )
+		if( !Globals.flags["item5Use"] )
 		{
 			GameScript.ObjectMoveOut(GO["room5_wire"]);
 		}
-		else if( !( bool )Globals.flags["item14Get"] )
+		else if( !Globals.flags["item14Get"] )
 		{
 			GameScript.ObjectMoveIn(GO["room5_wire"]);
 		}
@@ -163,11 +163,11 @@ public class Room5 : MonoBehaviour
 		}
 
 		//赤いインク　赤いインク＝黄ボタン◆R6_ButtonBlue　アイテムがない（取得済み?出っぱなし!）
-		if( !( bool )Globals.flags["R6_ButtonBlue"] )
+		if( !Globals.flags["R6_ButtonBlue"] )
 		{
 			GameScript.ObjectMoveOut(GO["room5_ink_red"]);
 		}
-		else if( !( bool )Globals.flags["item16Get"] )
+		else if( !Globals.flags["item16Get"] )
 		{
 			GameScript.ObjectMoveIn(GO["room5_ink_red"]);
 		}
@@ -177,7 +177,7 @@ public class Room5 : MonoBehaviour
 		}
 
 		//右手側の天井の幕「★天井」　天井空いてない＝アイテムを使う◆item16Use　天井空いてる
-		if( !( bool )Globals.flags["item16Use"] )
+		if( !Globals.flags["item16Use"] )
 		{
 			GameScript.ObjectMoveOut(GO["room5_heaven"]);
 		}
@@ -187,7 +187,7 @@ public class Room5 : MonoBehaviour
 		}
 
 		//下りてる縄　縄＝天井にイクわクイズ◆R6_KeypadQuestClear　アイテムがない（取得済み?出っぱなし!）
-		if( !( bool )Globals.flags["R6_KeypadQuestClear"] )
+		if( !Globals.flags["R6_KeypadQuestClear"] )
 		{
 			GameScript.ObjectMoveOut(GO["room5_rope"]);
 		}
@@ -197,19 +197,19 @@ public class Room5 : MonoBehaviour
 		}
 
 		//床の白い「★ハシゴ」　ハシゴ＝青ボタン◆item12Get　ハシゴ赤＝アイテムを使う◆item16Use　ハシゴ白＝天井にイクわクイズ◆R6_KeypadQuestClear
-		if( !( bool )Globals.flags["R6_ButtonGreen"] )
+		if( !Globals.flags["R6_ButtonGreen"] )
 		{
 			GameScript.ObjectMoveOut(GO["room5_hashigo"]);
 			GameScript.ObjectMoveOut(GO["room5_hashigo_red"]);
 			GameScript.ObjectMoveOut(GO["room5_ribbon"]);
 		}
-		else if( !( bool )Globals.flags["item12Get"] )
+		else if( !Globals.flags["item12Get"] )
 		{
 			GameScript.ObjectMoveIn(GO["room5_hashigo"]);
 			GameScript.ObjectMoveOut(GO["room5_hashigo_red"]);
 			GameScript.ObjectMoveIn(GO["room5_ribbon"]);
 		}
-		else if( !( bool )Globals.flags["item16Use"] )
+		else if( !Globals.flags["item16Use"] )
 		{
 			GameScript.ObjectMoveIn(GO["room5_hashigo"]);
 			GameScript.ObjectMoveOut(GO["room5_hashigo_red"]);
@@ -223,13 +223,13 @@ public class Room5 : MonoBehaviour
 		}
 
 		//ドアの上の絵　額　額＝アイテムを使う◆item14Use　額（絵奥）＝細い針金がない（取得済み?出っぱなし!）　額（絵手前）＝絵を外す
-		if( !( bool )Globals.flags["item14Use"] )
+		if( !Globals.flags["item14Use"] )
 		{
 			GameScript.ObjectMoveIn(GO["room5_door_picture"]);
 			GameScript.ObjectMoveOut(GO["room5_drop_picture_front"]);
 			GameScript.ObjectMoveOut(GO["room5_drop_picture_back"]);
 		}
-		else if( !( bool )Globals.flags["item15Get"] )
+		else if( !Globals.flags["item15Get"] )
 		{
 			GameScript.ObjectMoveOut(GO["room5_door_picture"]);
 			GameScript.ObjectMoveIn(GO["room5_drop_picture_front"]);
@@ -242,13 +242,13 @@ public class Room5 : MonoBehaviour
 			GameScript.ObjectMoveIn(GO["room5_drop_picture_back"]);
 		}
 		//室内詳細　額（絵手前）
-		if( !( bool )Globals.flags["R5_DetailDropPictureFront"] )
+		if( !Globals.flags["R5_DetailDropPictureFront"] )
 		{
 			GameScript.ObjectMoveIn(GO_detail1["room5detail1_drop_picture_front"]);
 			GameScript.ObjectMoveOut(GO_detail1["room5detail1_drop_picture_back"]);
 			GameScript.ObjectMoveOut(GO_detail1["room5detail1_card"]);
 		}
-		else if( !( bool )Globals.flags["item15Get"] )
+		else if( !Globals.flags["item15Get"] )
 		{
 			GameScript.ObjectMoveOut(GO_detail1["room5detail1_drop_picture_front"]);
 			GameScript.ObjectMoveIn(GO_detail1["room5detail1_drop_picture_back"]);
@@ -309,7 +309,7 @@ public class Room5 : MonoBehaviour
 	}
 	public static void OnClickDetail1_DropPictureFront()
 	{
-		if( ( bool )Globals.flags["item14Use"] )
+		if( Globals.flags["item14Use"] )
 		{
 			Globals.flags["R5_DetailDropPictureFront"] = true;
 			ChangeImagesByFlag();
@@ -361,7 +361,7 @@ public class Room5 : MonoBehaviour
 	/// 縄をタップ　縄＝アイテムがない（取得済み?出っぱなし!） ?R5_Rope=縄あり(R5_Rope)または縄無し(!R5_Rope)
 	public static void OnClick_Rope()
 	{
-		if( !( bool )Globals.flags["R5_Rope"] )
+		if( !Globals.flags["R5_Rope"] )
 		{
 			Globals.flags["R5_Rope"] = true;
 			ChangeImagesByFlag();

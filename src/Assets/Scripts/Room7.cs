@@ -32,10 +32,10 @@ public class Room7 : MonoBehaviour {
 		ClickEvent.SetOnClickEvent( GO_detail1["room7detail1_match" ] , OnClickDetail1_Match);
 		ClickEvent.SetOnClickEvent( GO_detail2["room7detail2_paper_yellow" ] , OnClickDetail2_PaperYellow);
 		ClickEvent.SetOnClickEvent( GO["room7_background1"] , () => {
-			GameScript.StartEventMode ( new string[1]{"textonly 一面墙、被「我爱你」和「喜欢你」填满…     "} );
+			GameScript.StartEventMode ( new string[]{"textonly 一面墙、被「我爱你」和「喜欢你」填满…     "} );
 		});
 		ClickEvent.SetOnClickEvent( GO_detail1["room7detail1_paper_black"] , () => {
-			GameScript.StartEventMode ( new string[1]{"textonly …\n"} );
+			GameScript.StartEventMode ( new string[]{"textonly …\n"} );
 		});
 	}
 
@@ -44,7 +44,7 @@ public class Room7 : MonoBehaviour {
 		detailLayout2.SetActive (false);
 		GameScript.SetArrowOff();
 		ChangeImagesByFlag ();
-		GameScript.StartEventMode ( new string[1]{"textonly"} );
+		GameScript.StartEventMode ( new string[]{"textonly"} );
 	}
 
 	public static void Loop(){
@@ -100,12 +100,12 @@ public class Room7 : MonoBehaviour {
 	static public void OnClick_PaperBlack(){
 		GameScript.SetDetailModeArrow();
 		detailLayout1.SetActive(true);
-		GameScript.StartEventMode(new string[1]{"textonly …「想被解放吧」…    "});
+		GameScript.StartEventMode(new string[]{"textonly …「想被解放吧」…    "});
 	}
 	static public void OnClick_PaperYellow(){
 		GameScript.SetDetailModeArrow();
 		detailLayout2.SetActive(true);
-		GameScript.StartEventMode(new string[1]{"textonly 一张泛黄的纸。        "});
+		GameScript.StartEventMode(new string[]{"textonly 一张泛黄的纸。        "});
 	}
 
 	static public void OnClick_DoorClose(){
@@ -116,7 +116,7 @@ public class Room7 : MonoBehaviour {
 	static public void OnClick_DoorOpen(){
 		Globals.flags["R7_EndingEvent"] = true;
 		ChangeImagesByFlag();
-		GameScript.StartEventMode(new string[31]{
+		GameScript.StartEventMode(new string[]{
 			"voice 29",
 			"textbig 你出来了！还以为再也见不到你了呢…太好了…真是太好了…！@ chiaki_hannnaki      ",
 			"voice 30",
@@ -159,7 +159,7 @@ public class Room7 : MonoBehaviour {
 		ImageUtils.ChangeSprite ( Control.subLayouts["ItemGet"].transform.Find("item") , "item_get_18");
 		Control.subLayouts["ItemGet"].SetActive(true);
 		Sound.PlaySE("Sound/Item_get",1);
-		GameScript.StartEventMode(new string[2]{"textonly 火柴。@  " , "changeimagesbyflag()" });
+		GameScript.StartEventMode(new string[]{"textonly 火柴。@  " , "changeimagesbyflag()" });
 	}
 	static public void OnClickDetail2_PaperYellow(){
 		if(!Globals.flags["item18Use"]){
@@ -167,14 +167,14 @@ public class Room7 : MonoBehaviour {
 				GameScript.LostItem(18);
 				Globals.flags["item18Use"] = true;
 				ChangeImagesByFlag();
-				GameScript.StartEventMode(new string[1]{"textonly 幸好火柴没有受潮         "});
+				GameScript.StartEventMode(new string[]{"textonly 幸好火柴没有受潮         "});
 			}
 		}else{
 			if(Globals.selectedItem == 17){
 				GameScript.LostItem(17);
 				Globals.flags["item17Use"] = true;
 				ChangeImagesByFlag();
-				GameScript.StartEventMode(new string[2]{"se fire" , "textonly ………@"});
+				GameScript.StartEventMode(new string[]{"se fire" , "textonly ………@"});
 			}
 		}
 	}

@@ -69,7 +69,7 @@ public class FaceAnimation
 		} else {
 			ImageUtils.ChangeSprite (GameScript.GO ["BigCharacter"].transform.Find ("lip"), character + "_" + expression + "_lip");
 			mouth_open = true;
-			next_mouth_wait = (float)(UnityEngine.Random.Range (1, 3)) / 10;
+			next_mouth_wait = UnityEngine.Random.Range (1, 3) / 10f;
 		}
 	}
 

@@ -13,7 +13,7 @@ public class ClearScript:SceneryBase , ISceneryBase {
 			Control.changeScenery("Title");
 		});
 		ClickEvent.SetOnClickEvent( Find("clear_review") , () => {
-			Application.OpenURL("market://details?id=" + com.dornetro.unityLibraries.LS.Globals.androidPackage);
+			Application.OpenURL("market://details?id=" + Globals.androidPackage);
 		});
 		ClickEvent.SetOnClickEvent( Find("clear_other_game") , () => {
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.othergame&hl=ja");

@@ -53,7 +53,7 @@ public class FaceAnimation
 
 	public static void lip_action ()
 	{
-		if (!com.dornetro.unityLibraries.LS.Sound.IsPlayingSE (0)) {
+		if (!Sound.IsPlayingSE (0)) {
 			ImageUtils.ChangeSprite (GameScript.GO ["BigCharacter"].transform.Find ("lip"), character + "_" + expression + "_lip");
 			return;
 		}

@@ -270,7 +270,7 @@ public class Room5 : MonoBehaviour
 		ChangeImagesByFlag();
 		ImageUtils.ChangeSprite(Control.subLayouts["ItemGet"].transform.Find("item") , "item_get_12");
 		Control.subLayouts["ItemGet"].SetActive(true);
-		Sound.PlaySE("Sound/Item_get" , 1);//★環境チェックOK
+		Sound.PlaySE("Sound/Item_get" , 1);
 		GameScript.StartEventMode(new String[] { "textonly 红色的丝带。@ " , "changeimagesbyflag()" });
 	}
 	/// 細い鍵
@@ -283,7 +283,7 @@ public class Room5 : MonoBehaviour
 		ChangeImagesByFlag();
 		ImageUtils.ChangeSprite(Control.subLayouts["ItemGet"].transform.Find("item") , "item_get_13");
 		Control.subLayouts["ItemGet"].SetActive(true);
-		Sound.PlaySE("Sound/Item_get" , 1);//★環境チェックOK
+		Sound.PlaySE("Sound/Item_get" , 1);
 		GameScript.StartEventMode(new String[] { "textonly 钥匙。…用在哪里的钥匙？@" , "changeimagesbyflag()" });
 	}
 	/// 針金
@@ -296,7 +296,7 @@ public class Room5 : MonoBehaviour
 		ChangeImagesByFlag();
 		ImageUtils.ChangeSprite(Control.subLayouts["ItemGet"].transform.Find("item") , "item_get_14");
 		Control.subLayouts["ItemGet"].SetActive(true);
-		Sound.PlaySE("Sound/Item_get" , 1);//★環境チェックOK
+		Sound.PlaySE("Sound/Item_get" , 1);
 		GameScript.StartEventMode(new String[] { "textonly 很细的铁丝。@" , "changeimagesbyflag()" });
 	}
 
@@ -323,7 +323,7 @@ public class Room5 : MonoBehaviour
 		ChangeImagesByFlag();
 		ImageUtils.ChangeSprite(Control.subLayouts["ItemGet"].transform.Find("item") , "item_get_15");
 		Control.subLayouts["ItemGet"].SetActive(true);
-		Sound.PlaySE("Sound/Item_get" , 1);//★環境チェックOK
+		Sound.PlaySE("Sound/Item_get" , 1);
 		GameScript.StartEventMode(new String[] { "textonly 噢噢！@    " , "changeimagesbyflag()" });
 	}
 	/// 赤インク
@@ -336,7 +336,7 @@ public class Room5 : MonoBehaviour
 		ChangeImagesByFlag();
 		ImageUtils.ChangeSprite(Control.subLayouts["ItemGet"].transform.Find("item") , "item_get_16");
 		Control.subLayouts["ItemGet"].SetActive(true);
-		Sound.PlaySE("Sound/Item_get" , 1);//★環境チェックOK
+		Sound.PlaySE("Sound/Item_get" , 1);
 		GameScript.StartEventMode(new String[] { "textonly 鲜红的墨水。@   " , "changeimagesbyflag()" });
 	}
 
@@ -365,7 +365,7 @@ public class Room5 : MonoBehaviour
 		{
 			Globals.flags["R5_Rope"] = true;
 			ChangeImagesByFlag();
-			GameScript.StartEventMode(new String[] { "textonly 拉一下绳子。@    " , //★環境チェックOK
+			GameScript.StartEventMode(new String[] { "textonly 拉一下绳子。@    " ,
 		                                            "se door",
 		                                            "textonly 隔壁房间发出了好大的声音。@ " });
 		}
